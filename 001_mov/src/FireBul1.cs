@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class FireBul1  : MonoBehaviour {
+	
+	public Rigidbody missile;
+	public GUITexture missilebutton;
+	
+	public void Awake(){
+		
+		// Finds the button by name in Awake; the name must exist in the scene.
+		missilebutton = GameObject.Find("bul_launch").guiTexture;
+	}
+	
+	public void Update(){
+		
+		// Only new touches on the button fire, so holding a finger fires once.
+		foreach(Touch ua in Input.touches)
+		if (ua.phase == TouchPhase.Began && missilebutton.HitTest( ua.position )){
+
+			Debug.Log("we pressed something");
+
+			Instantiate(missile, transform.position, transform.rotation);			
+		}
+	}
+	
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class musiclev8 : MonoBehaviour {
+
+	/// <summary>
+	/// Starts this object's AudioSource once, when the scene starts.
+	/// </summary>
+	public void Start () { audio.Play();}
+	
+	public void Update () {}
+}

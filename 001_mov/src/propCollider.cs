@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class propCollider : MonoBehaviour 
+{
+	public GameObject Player;
+	public Transform playerspawn;
+	
+	void OnTriggerEnter (Collider ter)
+	{
+		if (ter.tag == "Player Hit")
+		{
+		// Destroy takes effect at frame end, so Player can still be cloned right after. The main
+		// camera must carry cameracontrolescript.
+		Destroy(Player.gameObject); 
+		GameObject clone = (GameObject)Instantiate(Player, playerspawn.position, playerspawn.rotation);  
+		cameracontrolescript cam =(cameracontrolescript) Camera.main.GetComponent(typeof(cameracontrolescript));
+		cam.Target = clone.transform;
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class retrylevel7 : MonoBehaviour {
+	
+	public void OnMouseDown() 
+	{ 
+		audio.Play();
+		// Sets timeScale to 0, not 1, before reloading level 7.
+		Time.timeScale = 0;
+		Application.LoadLevel("level 7");
+		
+	}
+}
