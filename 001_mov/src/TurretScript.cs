@@ -70,8 +70,8 @@ public class TurretScript : MonoBehaviour
 	public void CalculateAimPosition(Vector3 MyTarget)
 	{  
     	Vector3 aimpoint = new Vector3((MyTarget.x + ErrorAmount), (MyTarget.y + ErrorAmount), (MyTarget.z + ErrorAmount)); 
-    	// The offset target position itself is used as the look direction.
-    	desiredrotation = Quaternion.LookRotation(aimpoint); 
+    	// The look direction runs from the turret ball to the offset target position.
+    	desiredrotation = Quaternion.LookRotation(aimpoint - TurretBall.position); 
     } 
 	
 	public void FireProjectile ()

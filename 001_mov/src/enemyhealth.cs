@@ -38,7 +38,7 @@ public class enemyhealth : MonoBehaviour
 		Destroy(turret.gameObject);
 	}
 	
-	public void ApplyDamage (int TheDamageThree)
+	public void ApplyDamage (float TheDamageThree)
 	{
 		shield.Play(); 
 		audio.Play();

@@ -35,7 +35,7 @@ public class tur_health : MonoBehaviour
            Destroy(turret.gameObject);
 	}
 	
-	public void ApplyDamage(int TheDamageThree)
+	public void ApplyDamage(float TheDamageThree)
 	{
 		audio.Play();
 		shield.Play();
