@@ -449,8 +449,9 @@ public class Jobs
 		turret.MyTarget.position = new Vector3(10, 0, 10);
 		turret.MyProjectile = Prefab<Transform>("shell");
 		turret.muzzlePositions = new[] { Make<Transform>("muzzle1"), Make<Transform>("muzzle2") };
+		turret.muzzlePositions[1].position = Vector3.up;
 		Run(0.02f);
-		Assert.Equal(2, Count("shell"));
+		Assert.Equal(new[] { 0f, 1f }, GameObject.FindGameObjectsWithTag("shell").Select(shell => shell.transform.position.y));
 		Quaternion aim = turret.TurretBall.rotation;
 		Run(0.2f);
 		Assert.Equal(aim, turret.TurretBall.rotation);

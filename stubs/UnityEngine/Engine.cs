@@ -101,7 +101,7 @@ namespace UnityEngine
 		internal static List<GameObject> scene = new List<GameObject>();
 		internal static List<Object> destroys = new List<Object>();
 		static List<Routine> routines = new List<Routine>();
-		public static int frame;
+		static int frame;
 		/// <summary>Set by Application.Quit.</summary>
 		public static bool quit;
 		public static string prefsFile = "playerprefs.txt";
