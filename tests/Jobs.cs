@@ -62,6 +62,15 @@ public class Jobs
 		return new Touch { phase = phase, position = new Vector2(at.x * Screen.width + 15, at.y * Screen.height + 5) };
 	}
 
+	/// <summary>Still there until just before that many seconds more, gone just after.</summary>
+	static void GoneAfter(float seconds, params UnityEngine.Object[] parts)
+	{
+		Run(seconds - 0.04f);
+		Assert.DoesNotContain(parts, part => part == null);
+		Run(0.06f);
+		Assert.All(parts, part => Assert.True(part == null));
+	}
+
 	static int Count(string tag) { return GameObject.FindGameObjectsWithTag(tag).Length; }
 
 	static void Near(Vector3 expected, Vector3 actual) { Assert.True(Vector3.Distance(expected, actual) < 0.01f, expected + " != " + actual); }
@@ -357,18 +366,9 @@ public class Jobs
 		Hit(shell, turret);
 		Hit(turretShell, player);
 		Assert.Equal(new[] { 95f, 95f }, new[] { turret.Health, player.health });
-		Run(0.96f);
-		Assert.False(shell == null);
-		Run(0.06f);
-		Assert.True(shell == null);
-		Run(0.94f);
-		Assert.False(turretShell == null || turretShell.missilebody == null);
-		Run(0.06f);
-		Assert.True(turretShell == null && turretShell.missilebody == null);
-		Run(0.46f);
-		Assert.False(spare == null);
-		Run(0.06f);
-		Assert.True(spare == null);
+		GoneAfter(1, shell);
+		GoneAfter(0.98f, turretShell, turretShell.missilebody);
+		GoneAfter(0.5f, spare);
 	}
 
 	[Fact]
@@ -432,10 +432,7 @@ public class Jobs
 		Hit(enemy, player);
 		Assert.True(enemy.audio.isPlaying && enemy.blastparticle.isPlaying);
 		Assert.Equal(990, playerhealthlev2.health);
-		Run(0.46f);
-		Assert.False(enemy == null);
-		Run(0.06f);
-		Assert.True(enemy == null);
+		GoneAfter(0.5f, enemy);
 	}
 
 	[Fact]
@@ -510,10 +507,7 @@ public class Jobs
 		}
 		Assert.Equal(4, asteroidscore.asteroid);
 		Assert.Equal(10, score.currentscore);
-		Run(0.46f);
-		Assert.False(enemy == null);
-		Run(0.06f);
-		Assert.True(enemy == null);
+		GoneAfter(0.5f, enemy);
 		tur_health turret = Body("targets").gameObject.AddComponent<tur_health>();
 		turret.gameObject.AddComponent<AudioSource>();
 		turret.turret = turret.rigidbody;
@@ -522,10 +516,7 @@ public class Jobs
 		turret.SendMessage("ApplyTurretDamage", 40f);
 		Run(0.02f);
 		Assert.Equal(10, GameMaster.currentscore);
-		Run(0.96f);
-		Assert.False(turret == null);
-		Run(0.06f);
-		Assert.True(turret == null);
+		GoneAfter(1, turret);
 		PlaHeaNU other = Make<PlaHeaNU>("other");
 		other.SendMessage("ApplyTurretDamage", 5f);
 		Assert.Equal(95, other.health);
@@ -636,10 +627,7 @@ public class Jobs
 		Hit(check, player);
 		Assert.Equal(10, score.currentscore);
 		Assert.True(pickup.audio.isPlaying && check.audio.isPlaying && check.checkparticle.isPlaying);
-		Run(0.96f);
-		Assert.False(pickup == null || check == null);
-		Run(0.06f);
-		Assert.True(pickup == null && check == null);
+		GoneAfter(1, pickup, check);
 	}
 
 	[Fact]
