@@ -160,12 +160,11 @@ public class Jobs
 		body.velocity = Vector3.zero;
 		Run(0.02f, On(buttons[4], TouchPhase.Began));
 		Assert.Equal(0, body.velocity.y);
-		// The shoot button fires once a press; projectile2 comes for every active touch, every frame.
-		int before = Count("shell2");
+		// The shoot button fires both projectiles once a press; no other touch fires.
 		Run(0.02f, On(buttons[5], TouchPhase.Began), On(buttons[6], TouchPhase.Began));
 		Run(0.04f, On(buttons[5], TouchPhase.Stationary));
 		Assert.Equal(1, Count("shell"));
-		Assert.Equal(before + 4, Count("shell2"));
+		Assert.Equal(1, Count("shell2"));
 		// Below y -5 the craft is put back at y 2, but only while touching.
 		craft.transform.position = new Vector3(3, -6, 4);
 		Run(0.02f);
@@ -181,15 +180,16 @@ public class Jobs
 		upturnbutton up = Make<upturnbutton>("up");
 		downturnbutton down = Make<downturnbutton>("down");
 		up.player = down.player = player.transform;
-		up.speed = down.speed = 1000;
+		// A click pushes by speed whatever the frame time.
 		Run(0.02f);
 		up.SendMessage("OnMouseDown");
 		Run(0.02f);
-		Assert.True(player.velocity.y > 0);
+		Assert.Equal(up.speed, player.velocity.y);
+		Host.Step(0.1f);
 		down.SendMessage("OnMouseDown");
 		down.SendMessage("OnMouseDown");
-		Run(0.02f);
-		Assert.True(player.velocity.y < 0);
+		Host.Step(0.1f);
+		Assert.Equal(-down.speed, player.velocity.y);
 	}
 
 	[Fact]
@@ -244,6 +244,11 @@ public class Jobs
 		Assert.Same(copy.transform, follow.Target);
 		Run(0.02f);
 		Assert.Equal(new Vector3(0, 1.5f, 60), main.transform.position);
+		// A second hit takes the copy, and a new one follows.
+		Hit(prop, Body("Player Hit"));
+		Run(0.02f);
+		Assert.True(copy == null);
+		Assert.Same(GameObject.FindGameObjectsWithTag("Player").Single().transform, follow.Target);
 	}
 
 	[Fact]
@@ -505,9 +510,10 @@ public class Jobs
 			Assert.True(missile == null);
 			Assert.Equal(health, enemy.Health);
 		}
+		GoneAfter(0.5f, enemy);
+		// Once for each death, not once a frame until it is gone.
 		Assert.Equal(4, asteroidscore.asteroid);
 		Assert.Equal(10, score.currentscore);
-		GoneAfter(0.5f, enemy);
 		tur_health turret = Body("targets").gameObject.AddComponent<tur_health>();
 		turret.gameObject.AddComponent<AudioSource>();
 		turret.turret = turret.rigidbody;
@@ -515,8 +521,8 @@ public class Jobs
 		turret.SendMessage("ApplyDamage", 60f);
 		turret.SendMessage("ApplyTurretDamage", 40f);
 		Run(0.02f);
-		Assert.Equal(10, GameMaster.currentscore);
 		GoneAfter(1, turret);
+		Assert.Equal(10, GameMaster.currentscore);
 		PlaHeaNU other = Make<PlaHeaNU>("other");
 		other.SendMessage("ApplyTurretDamage", 5f);
 		Assert.Equal(95, other.health);
@@ -671,7 +677,7 @@ public class Jobs
 	{
 		var buttons = new (Type, string, float)[] {
 			(typeof(retrylevel1), "level 1", 1), (typeof(retrylevel2), "level 2", 1), (typeof(retrylevel3), "level 3", 1), (typeof(retrylevel4), "level 4", 1),
-			(typeof(retrylevel5), "level 5", 1), (typeof(retrylevel6), "level 6", 0), (typeof(retrylevel7), "level 7", 0), (typeof(retrylevel8), "level 8", 0) };
+			(typeof(retrylevel5), "level 5", 1), (typeof(retrylevel6), "level 6", 1), (typeof(retrylevel7), "level 7", 1), (typeof(retrylevel8), "level 8", 1) };
 		foreach (var (type, level, timeScale) in buttons)
 		{
 			Host.Reset();

@@ -33,9 +33,10 @@ public class Projectile_cannon : MonoBehaviour
     	{ 
     		blastPS.Play();
     		
-            // Damage goes to the collider's rigidbody. The projectile then lingers one second so
-            // the blast can play.
+            // Damage goes to the collider's rigidbody. The projectile then stops and lingers one
+            // second so the blast can play.
             turretCol.rigidbody.SendMessage("ApplyTurretDamage", TheFirstDamage, SendMessageOptions.DontRequireReceiver);
+            Myspeed = 0;
                     
                     yield return new WaitForSeconds (1); 
            		Destroy(gameObject);

@@ -20,13 +20,13 @@ public class enemyhealth : MonoBehaviour
 	{ 
 		outershield.Play();
 		
-		// Runs every frame while Health stays at or below zero. Each such frame changes both
-		// counters and starts dead() again.
+		// At or below zero: both counters change once and dead() starts, then Update stops.
 		if (Health <= 0)
 		{
 			asteroidscore.asteroid -= 1;
 			score.currentscore += 10;
 			StartCoroutine(dead());
+			enabled = false;
 		}
 	}
 	

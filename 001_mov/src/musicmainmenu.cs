@@ -3,7 +3,7 @@ using UnityEngine;
 public class musicmainmenu : MonoBehaviour {
 
 	/// <summary>
-	/// Calls Play every frame, which restarts the clip each frame.
+	/// Starts the clip again whenever it has stopped.
 	/// </summary>
-	public void Update () { audio.Play();}
+	public void Update () { if (!audio.isPlaying) audio.Play();}
 }

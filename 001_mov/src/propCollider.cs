@@ -13,6 +13,7 @@ public class propCollider : MonoBehaviour
 		// camera must carry cameracontrolescript.
 		Destroy(Player.gameObject); 
 		GameObject clone = (GameObject)Instantiate(Player, playerspawn.position, playerspawn.rotation);  
+		Player = clone;
 		cameracontrolescript cam =(cameracontrolescript) Camera.main.GetComponent(typeof(cameracontrolescript));
 		cam.Target = clone.transform;
 		}

@@ -5,8 +5,8 @@ public class retrylevel8 : MonoBehaviour {
 	public void OnMouseDown() 
 	{ 
 		audio.Play();
-		// Sets timeScale to 0, not 1, before reloading level 8.
-		Time.timeScale = 0;
+		// Unfreezes time before reloading level 8.
+		Time.timeScale = 1;
 		Application.LoadLevel("level 8");
 		
 	}

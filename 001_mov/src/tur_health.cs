@@ -17,12 +17,12 @@ public class tur_health : MonoBehaviour
 	
 	public void Update () 
 	{
-		// Runs every frame while Health stays at or below zero. Each such frame adds 10 score and
-		// starts dead() again.
+		// At or below zero: 10 score once and dead() starts, then Update stops.
 		if (Health <= 0)
 		{
 			StartCoroutine(dead());
 			GameMaster.currentscore += 10;
+			enabled = false;
 		}
 	}
 	

@@ -3,10 +3,10 @@ using UnityEngine;
 public class downturnbutton : MonoBehaviour {
 
 	void OnMouseDown () {
-		// Applied once per click, scaled by that frame's deltaTime.
-		player.rigidbody.AddForce (Vector3.down * speed * Time.deltaTime);
+		// One push per click, the same at any frame rate.
+		player.rigidbody.AddForce (Vector3.down * speed, ForceMode.Impulse);
 		
 		}
 	public Transform player;
-	public float speed = 0.0001f;
+	public float speed = 10;
 	}

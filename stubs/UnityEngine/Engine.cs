@@ -161,7 +161,7 @@ namespace UnityEngine
 
 		static List<MonoBehaviour> Behaviours(bool started)
 		{
-			return scene.ToArray().SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.alive && (b.started || !started)).ToList();
+			return scene.ToArray().SelectMany(g => g.components).OfType<MonoBehaviour>().Where(b => b.alive && (b.started && b.enabled || !started)).ToList();
 		}
 
 		/// <summary>Into the scene, with Awake for each behaviour: what Instantiate does with a copy.</summary>

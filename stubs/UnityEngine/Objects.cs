@@ -7,6 +7,7 @@ using System.Reflection;
 namespace UnityEngine
 {
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+	public enum ForceMode { Force, Impulse }
 
 	public class Object
 	{
@@ -139,7 +140,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class Behaviour : Component { }
+	public class Behaviour : Component
+	{
+		/// <summary>While false, the frame loop skips its FixedUpdate, Update and OnGUI; its coroutines go on.</summary>
+		public bool enabled = true;
+	}
 
 	public class MonoBehaviour : Behaviour
 	{
@@ -165,7 +170,12 @@ namespace UnityEngine
 		public Vector3 velocity;
 		Vector3 force;
 
-		public void AddForce(Vector3 force) { this.force += force; }
+		/// <summary>A force acts at the next step; an impulse changes the velocity at once.</summary>
+		public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
+		{
+			if (mode == ForceMode.Impulse) velocity += force;
+			else this.force += force;
+		}
 		public void MoveRotation(Quaternion rot) { transform.rotation = rot; }
 
 		internal void Step(float dt)

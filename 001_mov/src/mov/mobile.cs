@@ -81,9 +81,8 @@ namespace mov
                 if (touch.phase == TouchPhase.Began && shootbutton.HitTest(touch.position))
                 {
                     Instantiate(projectile, socketprojectile.position, socketprojectile.rotation);
+                    Instantiate(projectile2, socketprojectile2.position, socketprojectile2.rotation);
                 } 
-                // Sits outside the shoot check, so it runs for every active touch each frame.
-                Instantiate(projectile2, socketprojectile2.position, socketprojectile2.rotation);
              
                 // Below y = -5 the craft is put back at y = 2, keeping x and z. This is checked
                 // only while a touch is active.
