@@ -675,18 +675,17 @@ public class Jobs
 	[Fact]
 	public void J22_retry()
 	{
-		var buttons = new (Type, string, float)[] {
-			(typeof(retrylevel1), "level 1", 1), (typeof(retrylevel2), "level 2", 1), (typeof(retrylevel3), "level 3", 1), (typeof(retrylevel4), "level 4", 1),
-			(typeof(retrylevel5), "level 5", 1), (typeof(retrylevel6), "level 6", 1), (typeof(retrylevel7), "level 7", 1), (typeof(retrylevel8), "level 8", 1) };
-		foreach (var (type, level, timeScale) in buttons)
+		Type[] buttons = { typeof(retrylevel1), typeof(retrylevel2), typeof(retrylevel3), typeof(retrylevel4),
+			typeof(retrylevel5), typeof(retrylevel6), typeof(retrylevel7), typeof(retrylevel8) };
+		for (int i = 0; i < buttons.Length; i++)
 		{
 			Host.Reset();
 			Time.timeScale = 0.5f;
 			GameObject button = new GameObject("retry");
 			button.AddComponent<AudioSource>();
-			button.AddComponent(type).SendMessage("OnMouseDown");
+			button.AddComponent(buttons[i]).SendMessage("OnMouseDown");
 			Run(0.02f);
-			Assert.Equal((type, level, timeScale), (type, Application.loadedLevelName, Time.timeScale));
+			Assert.Equal((buttons[i], "level " + (i + 1), 1f), (buttons[i], Application.loadedLevelName, Time.timeScale));
 		}
 		Host.Reset();
 		Time.timeScale = 0;
