@@ -29,7 +29,7 @@ public class playerhealthL7 : MonoBehaviour {
 	
 	public void OnGUI () {
 		// Clamped to 0..1 so the bar never overshoots or inverts; e.g. 250/1000 gives 0.25.
-		float ratio = Mathf.Clamp01((float)health/(float)maxhealth);
+		float ratio = Mathf.Clamp01(health/maxhealth);
 		
 		// Width is cached in Start; at 0.25 the bar keeps a quarter of it.
 		float newMax = healthGUI.pixelInset.xMin + (healthGUIwidth * ratio);

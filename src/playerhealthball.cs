@@ -24,7 +24,7 @@ public class playerhealthball : MonoBehaviour
 	{
 		// Example: health 250 with maxhealth 1000 gives a ratio of 0.25, so a quarter of the bar
 		// shows.
-		float ratio = Mathf.Clamp01((float)health / maxhealth);
+		float ratio = Mathf.Clamp01(health / maxhealth);
     	float newX = healthGUI.pixelInset.xMin + healthGUIwidth * ratio;
     	
     	Rect inset = healthGUI.pixelInset;

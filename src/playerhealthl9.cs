@@ -24,7 +24,7 @@ public class playerhealthl9 : MonoBehaviour {
 	
 	public void OnGUI () {
 		// Clamped to 0..1; e.g. 500/1000 draws half the cached width.
-		float ratio = Mathf.Clamp01((float)health/(float)maxhealth);
+		float ratio = Mathf.Clamp01(health/maxhealth);
 		
 		float newMax = healthGUI.pixelInset.xMin + (healthGUIwidth * ratio);
 

@@ -21,7 +21,7 @@ public class playerhealthlev2 : MonoBehaviour {
 	
 	public void OnGUI () {
 		// Clamped ratio scales the cached width; e.g. 100/1000 leaves a tenth.
-		float ratio = Mathf.Clamp01((float)health/(float)maxhealth);
+		float ratio = Mathf.Clamp01(health/maxhealth);
 		
 		float newMax = healthGUI.pixelInset.xMin + (healthGUIwidth * ratio);
 

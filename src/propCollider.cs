@@ -14,7 +14,7 @@ public class propCollider : MonoBehaviour
 		Destroy(Player.gameObject); 
 		GameObject clone = (GameObject)Instantiate(Player, playerspawn.position, playerspawn.rotation);  
 		Player = clone;
-		cameracontrolescript cam =(cameracontrolescript) Camera.main.GetComponent(typeof(cameracontrolescript));
+		cameracontrolescript cam = Camera.main.GetComponent<cameracontrolescript>();
 		cam.Target = clone.transform;
 		}
 	}

@@ -17,14 +17,14 @@ public class scoreasteroidlevel : MonoBehaviour {
 	
 	
 	public void Start () 
-	{ ((GUIText)GetComponent(typeof(GUIText))).text = "S C O R E -";}
+	{ GetComponent<GUIText>().text = "S C O R E -";}
 	
 	public void Awake()
 	{ }
 	
 	public void Update () 
 	{	
-		((GUIText)GetComponent(typeof(GUIText))).text = "S C O R E -" + currentscore;
+		GetComponent<GUIText>().text = "S C O R E -" + currentscore;
 		
 		// At 30000 or more, the win and next texts slide on screen and time stops.
 		if(currentscore >= 30000){

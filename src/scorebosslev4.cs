@@ -17,14 +17,14 @@ public class scorebosslev4 : MonoBehaviour {
 	
 	
 	public void Start () 
-	{ ((GUIText)GetComponent(typeof(GUIText))).text = "S C O R E -";}
+	{ GetComponent<GUIText>().text = "S C O R E -";}
 	
 	public void Awake()
 	{ }
 	
 	public void Update () 
 	{	
-		((GUIText)GetComponent(typeof(GUIText))).text = "S C O R E -" + currentscore;
+		GetComponent<GUIText>().text = "S C O R E -" + currentscore;
 		
 		// At 2000 or more, both texts show; unlike the others, time keeps running.
 		if(currentscore >= 2000){

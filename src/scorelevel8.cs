@@ -17,7 +17,7 @@ public class scorelevel8 : MonoBehaviour {
 	
 	
 	public void Start () 
-	{ ((GUIText)GetComponent(typeof(GUIText))).text = "S C O R E -";}
+	{ GetComponent<GUIText>().text = "S C O R E -";}
 	
 	public void Awake()
 	{ }
@@ -25,7 +25,7 @@ public class scorelevel8 : MonoBehaviour {
 	
 	public void Update () 
 	{	
-		((GUIText)GetComponent(typeof(GUIText))).text = "S C O R E -" + currentscore;
+		GetComponent<GUIText>().text = "S C O R E -" + currentscore;
 		
 		// At 10000 or more, the win and next texts slide on screen and time stops.
 		if(currentscore >= 10000){
