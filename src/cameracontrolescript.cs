@@ -8,8 +8,6 @@ public class cameracontrolescript : MonoBehaviour
 
 	void Update () 
 	{
-		float x = Target.transform.position.x;
-		float y = Target.transform.position.y;
 		// Camera sits lift above and distance along world z from the target, regardless of its
 		// rotation.
 		transform.position = Target.position + new Vector3(0, lift,distance); 

@@ -13,22 +13,19 @@ public class pausebuttonlev1 : MonoBehaviour {
 		Time.timeScale = 0;
 		
 		// retry button coords
-		var resume = retry.transform;
-		var resumePosition = resume.position;
-		resumePosition.x = 0.5f;
-		resume.position = resumePosition;
+		var retryPosition = retry.transform.position;
+		retryPosition.x = 0.5f;
+		retry.transform.position = retryPosition;
 		
 		//menu button coords
-		var menuResume = menu.transform;
-		var menuPosition = menuResume.position;
+		var menuPosition = menu.transform.position;
 		menuPosition.x = 0.5f;
-		menuResume.position = menuPosition;
+		menu.transform.position = menuPosition;
 		
 		//close button coords
-		var closeResume = cross.transform;
-		var closePosition = closeResume.position;
+		var closePosition = cross.transform.position;
 		closePosition.x = 0.5f;
-		closeResume.position = closePosition;
+		cross.transform.position = closePosition;
 	}
 	
 }
