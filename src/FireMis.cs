@@ -14,8 +14,8 @@ public class FireMis  : MonoBehaviour {
 	public void Update(){
 		
 		// Only new touches on the button fire, so holding a finger fires once.
-		foreach(Touch ua in Input.touches)
-		if (ua.phase == TouchPhase.Began && missilebutton.HitTest( ua.position )){
+		foreach(Touch touch in Input.touches)
+		if (touch.phase == TouchPhase.Began && missilebutton.HitTest( touch.position )){
 
 			Debug.Log("we pressed something");
 

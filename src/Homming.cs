@@ -63,11 +63,11 @@ public class Homming : MonoBehaviour
 		}
 	}
 	
-	 void OnTriggerEnter (Collider missile)
+	 void OnTriggerEnter (Collider other)
 	 {
-	 	 if (missile.gameObject.tag == "targets" )
+	 	 if (other.gameObject.tag == "targets" )
 		 	 {
-					missile.gameObject.SendMessage("ApplyDamage", TheDamageThree, SendMessageOptions.DontRequireReceiver);
+					other.gameObject.SendMessage("ApplyDamage", TheDamageThree, SendMessageOptions.DontRequireReceiver);
 					Destroy(gameObject);
 			}
 	 }

@@ -67,9 +67,9 @@ public class TurretScript : MonoBehaviour
 		}
 	}
 	
-	public void CalculateAimPosition(Vector3 MyTarget)
+	public void CalculateAimPosition(Vector3 targetPosition)
 	{  
-    	Vector3 aimpoint = new Vector3((MyTarget.x + ErrorAmount), (MyTarget.y + ErrorAmount), (MyTarget.z + ErrorAmount)); 
+    	Vector3 aimpoint = new Vector3((targetPosition.x + ErrorAmount), (targetPosition.y + ErrorAmount), (targetPosition.z + ErrorAmount)); 
     	// The look direction runs from the turret ball to the offset target position.
     	desiredrotation = Quaternion.LookRotation(aimpoint - TurretBall.position); 
     } 

@@ -29,11 +29,11 @@ public class doublemissile : MonoBehaviour
 		transform.position = missileholeR.transform.position;
 	}
 	
-	public void OnTriggerEnter (Collider enm) 
+	public void OnTriggerEnter (Collider other) 
 	{
 		// Each "ammo" entry spawns four missiles: one at each hole and two at this object's
 		// position.
-		if (enm.tag == "ammo" )
+		if (other.tag == "ammo" )
 		{
 			 spawn_missile();
 			 Instantiate(missileR, transform.position, transform.rotation); 
@@ -41,9 +41,9 @@ public class doublemissile : MonoBehaviour
 		}
 	} 
 	
-	public void OnTriggerExit (Collider enm)
+	public void OnTriggerExit (Collider other)
 	{
-		if (enm.tag == "Player" )
+		if (other.tag == "Player" )
 			Timer = 0;
 	}
 	

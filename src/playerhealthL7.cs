@@ -34,9 +34,9 @@ public class playerhealthL7 : MonoBehaviour {
 		// Width is cached in Start; at 0.25 the bar keeps a quarter of it.
 		float newMax = healthGUI.pixelInset.xMin + (healthGUIwidth * ratio);
 
-		var healthXMax = healthGUI.pixelInset;
-		healthXMax.xMax = newMax;
-		healthGUI.pixelInset = healthXMax;
+		var inset = healthGUI.pixelInset;
+		inset.xMax = newMax;
+		healthGUI.pixelInset = inset;
 	}
 	
 	public void Update() {

@@ -28,9 +28,9 @@ public class playerhealthl9 : MonoBehaviour {
 		
 		float newMax = healthGUI.pixelInset.xMin + (healthGUIwidth * ratio);
 
-		var healthXMax = healthGUI.pixelInset;
-		healthXMax.xMax = newMax;
-		healthGUI.pixelInset = healthXMax;
+		var inset = healthGUI.pixelInset;
+		inset.xMax = newMax;
+		healthGUI.pixelInset = inset;
 	}
 	
 	public void Update() {

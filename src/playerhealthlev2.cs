@@ -25,9 +25,9 @@ public class playerhealthlev2 : MonoBehaviour {
 		
 		float newMax = healthGUI.pixelInset.xMin + (healthGUIwidth * ratio);
 
-		var healthXMax = healthGUI.pixelInset;
-		healthXMax.xMax = newMax;
-		healthGUI.pixelInset = healthXMax;
+		var inset = healthGUI.pixelInset;
+		inset.xMax = newMax;
+		healthGUI.pixelInset = inset;
 	}
 	
 	public void Update() {

@@ -27,15 +27,15 @@ public class pro_cannon : MonoBehaviour
 		}
 		
 		 
-		IEnumerator OnTriggerEnter (Collider turretCol)
+		IEnumerator OnTriggerEnter (Collider playerCol)
 		{
-    		if (turretCol.tag == "Player")
+    		if (playerCol.tag == "Player")
     		{ 
     			audio.Play(); 
     		blastPS.Play();
     					// After a hit, missilebody and this object are removed two seconds later,
     					// unless the 3-second lifetime ends first.
-    					turretCol.rigidbody.SendMessage("ApplyTurretDamage", TheFirstDamage, SendMessageOptions.DontRequireReceiver);
+    					playerCol.rigidbody.SendMessage("ApplyTurretDamage", TheFirstDamage, SendMessageOptions.DontRequireReceiver);
                     	
          yield return new WaitForSeconds (2);
            

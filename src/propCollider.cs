@@ -5,9 +5,9 @@ public class propCollider : MonoBehaviour
 	public GameObject Player;
 	public Transform playerspawn;
 	
-	void OnTriggerEnter (Collider ter)
+	void OnTriggerEnter (Collider other)
 	{
-		if (ter.tag == "Player Hit")
+		if (other.tag == "Player Hit")
 		{
 		// Destroy takes effect at frame end, so Player can still be cloned right after. The main
 		// camera must carry cameracontrolescript.

@@ -88,9 +88,9 @@ namespace mov
                 // only while a touch is active.
                 if(this.transform.position.y < -5)
                 {
-                Vector3 y = transform.position;  
-                                    y.y = 2;
-                                    transform.position = y; 
+                Vector3 position = transform.position;  
+                                    position.y = 2;
+                                    transform.position = position; 
                 }
             }
 		} 
